@@ -1,0 +1,43 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CarScripts : MonoBehaviour
+{
+    Transform carSpwnPosition;
+    Transform CargoThingsPos;
+    public GameObject[] Vehicle = new GameObject[5];
+    public GameObject[] CargoThings = new GameObject[4];
+    public void CarSpawn()
+    {
+
+
+        int Car_Number = PlayerPrefManager.GetSelectedCar();
+
+         carSpwnPosition = GameObject.FindGameObjectWithTag("CPos").transform;
+        Instantiate(Vehicle[Car_Number], new Vector3(carSpwnPosition.position.x, carSpwnPosition.position.y, carSpwnPosition.position.z), Quaternion.Euler(0f, 90f, 0f));
+        // Only vehicles at index 2 or higher get cargo.
+        if (Car_Number >= 2)
+        {
+            StartCoroutine(SpwnGalons());
+        }
+
+
+    }
+
+
+    IEnumerator SpwnGalons()
+    {
+        // Cargo appears one second after the vehicle.
+        yield return new WaitForSeconds(1f);
+        int Car_Number = PlayerPrefManager.GetSelectedMission();
+         CargoThingsPos = GameObject.FindGameObjectWithTag("Daba").transform;
+        // Mission 2 uses CargoThings[0] and mission 5 uses [3]; any other mission value indexes
+        // outside the array.
+        Instantiate(CargoThings[Car_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.Euler(0f, 0.0f, 0f));
+    }
+
+
+
+
+}

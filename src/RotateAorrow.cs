@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class RotateAorrow : MonoBehaviour {
+   
+    int count ;
+  
+
+	// Update is called once per frame
+	void Update () {
+
+
+        Vector3 tempPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+       
+        // Frame-based bob. It rises 0.025 per frame on 31 frames and falls on 29, so each 60-frame
+        // cycle nets +0.05 in y.
+        if (count <= 30) 
+            {
+         
+                tempPos.y += 0.0250f; 
+                count ++;
+            }
+            else if (count >= 30)
+             {
+           
+                tempPos.y -= 0.0250f;
+                count++;
+             }
+            if (count == 60) {
+                count = 0;
+            }
+        transform.position = new Vector3 (transform.position.x, tempPos.y, transform.position.z);
+        // The spin is time-based, at 8 degrees per second about z.
+        transform.Rotate(0, 0, 8* Time.deltaTime);
+    }
+
+
+
+}
