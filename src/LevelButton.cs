@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelButton : MonoBehaviour {
+
+	public Text MissionNumber;
+	public GameObject[] stars = new GameObject[3];
+}
