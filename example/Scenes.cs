@@ -10,6 +10,7 @@ public static partial class Scenes
     public static void Register()
     {
         Host.Register("MainMenu", MainMenu);
+        Host.Register("Gerag", Gerag);
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")

@@ -239,7 +239,8 @@ namespace StandIn
         }
 
         // ---- the frame ----
-        public static void Frame()
+        /// <summary>One frame; the player's input, if any, comes after Start, as the event system's does.</summary>
+        public static void Frame(Action input = null)
         {
             frame++;
             double dt = Step * (double)UnityEngine.Time.timeScale;
@@ -247,6 +248,7 @@ namespace StandIn
             UnscaledTime += Step;
             foreach (var b in Behaviours())
                 if (!b.started && !b.destroyed && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
+            if (input != null) Guard(input, "input");
             for (fixedTime += dt; fixedTime >= Step - 1e-9; fixedTime -= Step)
             {
                 Each("FixedUpdate");
@@ -282,58 +284,56 @@ namespace StandIn
         public static bool Run(string line)
         {
             var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (w.Length == 0) return !Quit;
             try
             {
-                GameObject g;
-                switch (w[0])
+                switch (w.FirstOrDefault())
                 {
+                    case null:
+                        break;
                     case "wait":
                         for (int n = (int)Math.Round(Number(w[1]) / Step); n > 0 && !Quit; n--) Frame();
-                        return !Quit;
+                        break;
                     case "click":
-                        if ((g = Named(w[1])) == null) break;
-                        var button = g.GetComponent<Button>();
-                        if (button == null || !button.interactable) Out.WriteLine($"{w[1]} can't be clicked");
-                        else Guard(button.onClick.Invoke, w[1] + ".onClick");
+                        Frame(() =>
+                        {
+                            var button = Named(w[1])?.GetComponent<Button>();
+                            if (button == null || !button.interactable) Out.WriteLine($"{w[1]} can't be clicked");
+                            else button.onClick.Invoke();
+                        });
                         break;
                     case "down":
+                        Frame(() => Named(w[1])?.GetComponent<IPointerDownHandler>()?.OnPointerDown(new PointerEventData()));
+                        break;
                     case "up":
-                        if ((g = Named(w[1])) == null) break;
-                        foreach (var c in g.components.ToList())
-                            Guard(() =>
-                            {
-                                if (w[0] == "down" && c is IPointerDownHandler d) d.OnPointerDown(new PointerEventData());
-                                if (w[0] == "up" && c is IPointerUpHandler u) u.OnPointerUp(new PointerEventData());
-                            }, c.GetType().Name + ".OnPointer");
+                        Frame(() => Named(w[1])?.GetComponent<IPointerUpHandler>()?.OnPointerUp(new PointerEventData()));
                         break;
                     case "key":
                         Keys.Add(Enum.Parse<KeyCode>(w[1]));
+                        Frame();
                         break;
                     case "touch":
                         Touches.Add(new Touch { phase = Enum.Parse<TouchPhase>(w[1]), position = new Vector2(Number(w[2]), Number(w[3])) });
+                        Frame();
                         break;
                     case "move":
-                        if ((g = Named(w[1])) == null) break;
-                        g.transform.position = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
+                        var place = new Vector3(Number(w[2]), Number(w[3]), Number(w[4]));
+                        Frame(() => { var g = Named(w[1]); if (g != null) g.transform.position = place; });
                         break;
                     case "show":
                         Show(w.Length > 1 ? w[1] : null);
-                        return !Quit;
+                        break;
                     case "quit":
                         Application.Quit();
-                        return false;
+                        break;
                     default:
                         Out.WriteLine($"unknown command: {w[0]}");
-                        return !Quit;
+                        break;
                 }
             }
             catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
             {
                 Out.WriteLine($"can't read the command: {line}");
-                return !Quit;
             }
-            Frame();
             return !Quit;
         }
 

@@ -73,11 +73,11 @@ public class MainMenuTests : Play
     public void PromotionChangesItsIconEveryThreeSecondsAndOpensItsLink()
     {
         Begin("MainMenu");
-        Do("click TapButton");
+        Do("click TapButton", "wait 0.1");
         var first = Part<Image>("Promo").overrideSprite;
-        Do("wait 2.9");
+        Do("wait 2.8");
         Assert.Same(first, Part<Image>("Promo").overrideSprite);
-        Do("wait 0.1");
+        Do("wait 0.2");
         var second = Part<Image>("Promo").overrideSprite;
         Assert.NotSame(first, second);
         Said();
