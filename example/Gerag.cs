@@ -7,11 +7,8 @@ public static partial class Scenes
 {
     static void Gerag()
     {
-        var target = Obj("tPos", tag: "tPos");
-        target.transform.position = new Vector3(0, 0, 0);
-        var camera = Obj("GarageCamera");
-        camera.transform.position = new Vector3(0, 2, -8);
-        camera.AddComponent<swiper>().Target = target;
+        var target = At(Obj("tPos", tag: "tPos"), 0, 0, 0);
+        At(Obj("GarageCamera"), 0, 2, -8).AddComponent<swiper>().Target = target;
 
         var soundObject = Obj("GarageSound");
         var sound = soundObject.AddComponent<GerageSound>();

@@ -11,6 +11,7 @@ public static partial class Scenes
     {
         Host.Register("MainMenu", MainMenu);
         Host.Register("Gerag", Gerag);
+        Host.Register("TruckSim", TruckSim);
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")

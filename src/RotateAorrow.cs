@@ -11,9 +11,9 @@ public class RotateAorrow : MonoBehaviour {
 
         Vector3 tempPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
        
-        // Frame-based bob. It rises 0.025 per frame on 31 frames and falls on 29, so each 60-frame
-        // cycle nets +0.05 in y.
-        if (count <= 30) 
+        // Frame-based bob. It rises 0.025 per frame on 30 frames and falls on 30, so each 60-frame
+        // cycle ends at the height it started from.
+        if (count < 30) 
             {
          
                 tempPos.y += 0.0250f; 

@@ -141,6 +141,6 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; Debug.Log($"[audio] {gameObject.name}: stop"); }
         public void PlayOneShot(AudioClip oneShot) => Debug.Log($"[audio] {gameObject.name}: one-shot {oneShot?.name}{Flags(false)}");
 
-        internal override string Show() => $"audio {clip?.name}" + (isPlaying ? " playing" : "") + (loop ? " loop" : "") + (mute ? " muted" : "");
+        internal override string Show() => "audio" + (clip is null ? "" : " " + clip.name) + (isPlaying ? " playing" : "") + (loop ? " loop" : "") + (mute ? " muted" : "");
     }
 }

@@ -351,7 +351,7 @@ namespace StandIn
             if (g.tag != "Untagged") s.Append($" [{g.tag}]");
             var t = g.transform;
             if (t.placed || g.GetComponent<Collider>() != null) s.Append(" at " + t.position);
-            if (!t.rotation.Equals(Quaternion.identity)) s.Append(" facing " + t.forward);
+            if (!t.rotation.Equals(Quaternion.identity)) s.Append(" facing " + t.forward + " up " + t.rotation * Vector3.up);
             foreach (var text in g.components.Select(c => c.Show()).Where(x => x != null)) s.Append(", " + text);
             Out.WriteLine(s);
             foreach (var c in t.children.ToList()) Print(c.gameObject, depth + 1);

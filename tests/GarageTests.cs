@@ -154,6 +154,7 @@ public class GarageTests : Play
         Assert.Contains("[ad] interstitial", Said());
         Do("wait 4");
         Assert.Contains("[indicator] off", Said());
+        Assert.True(Shown("Canvas") && Shown("Mission1"));
     }
 
     [Fact]
