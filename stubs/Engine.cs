@@ -34,8 +34,8 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { None, Escape }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -71,7 +71,7 @@ namespace UnityEngine
         public static void Quit() { Debug.Log("[quit]"); Host.Quit = true; }
     }
 
-    public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1 }
+    public enum AndroidActivityIndicatorStyle { InversedLarge = 1 }
 
     public static class Handheld
     {
@@ -80,7 +80,7 @@ namespace UnityEngine
         public static void StopActivityIndicator() => Debug.Log("[indicator] off");
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, MiddleCenter }
+    public enum TextAnchor { UpperLeft }
 
     public class GUIStyleState { public Color textColor; }
 

@@ -52,6 +52,7 @@ namespace StandIn
         public static void Begin(string name)
         {
             Quit = false;
+            pending = null;
             UnityEngine.Time.timeScale = 1;
             Load(name);
         }
@@ -296,9 +297,10 @@ namespace StandIn
                     case "click":
                         Frame(() =>
                         {
-                            var button = Named(w[1])?.GetComponent<Button>();
-                            if (button == null || !button.interactable) Out.WriteLine($"{w[1]} can't be clicked");
-                            else button.onClick.Invoke();
+                            var g = Named(w[1]);
+                            var button = g?.GetComponent<Button>();
+                            if (g != null && (button == null || !button.interactable)) Out.WriteLine($"{w[1]} can't be clicked");
+                            else button?.onClick.Invoke();
                         });
                         break;
                     case "down":
