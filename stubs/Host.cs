@@ -156,11 +156,11 @@ namespace StandIn
         }
 
         static List<MonoBehaviour> Behaviours() => Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-        static bool Running(MonoBehaviour b) => !b.destroyed && b.started && b.gameObject.activeInHierarchy;
+        static bool Alive(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
 
         static void Each(string name)
         {
-            foreach (var b in Behaviours()) if (Running(b)) Call(b, name);
+            foreach (var b in Behaviours()) if (b.started && Alive(b)) Call(b, name);
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
@@ -209,13 +209,14 @@ namespace StandIn
         static void Physics()
         {
             var colliders = Live().SelectMany(g => g.components.OfType<BoxCollider>()).ToList();
+            var bodies = colliders.Where(c => c.GetComponent<Rigidbody>() != null).ToHashSet();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     BoxCollider a = colliders[i], b = colliders[j];
                     if (a.gameObject == b.gameObject || (a.isTrigger && b.isTrigger) || !Overlap(a, b)) continue;
-                    if (a.GetComponent<Rigidbody>() == null && b.GetComponent<Rigidbody>() == null) continue;
+                    if (!bodies.Contains(a) && !bodies.Contains(b)) continue;
                     now.Add((a, b));
                     bool fresh = !contacts.Contains((a, b));
                     if (a.isTrigger || b.isTrigger)
@@ -248,7 +249,7 @@ namespace StandIn
             Time += dt;
             UnscaledTime += Step;
             foreach (var b in Behaviours())
-                if (!b.started && !b.destroyed && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
+                if (!b.started && Alive(b)) { b.started = true; Call(b, "Start"); }
             if (input != null) Guard(input, "input");
             for (fixedTime += dt; fixedTime >= Step - 1e-9; fixedTime -= Step)
             {

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's object model: Object, GameObject, Component, Transform, MonoBehaviour.
 using System;
-using Object = UnityEngine.Object;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
