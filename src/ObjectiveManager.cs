@@ -19,7 +19,8 @@ public class ObjectiveManager : MonoBehaviour
 
 	/// <summary>
 	/// Vehicle indices below 2 use the first mission screen and may start only while fewer than two
-	/// missions are done. They then always resume at the next unplayed mission.
+	/// missions are done. They then always resume at the next unplayed mission. Higher indices
+	/// likewise start at the next unplayed mission while two to five missions are done.
 	/// </summary>
 	public void PlayBtnClicked()
 	{
@@ -44,7 +45,7 @@ public class ObjectiveManager : MonoBehaviour
 		}
 		
 
-		else if(PlayerPrefManager.GetSelectedMission() >= 2)
+		else if(PlayerPrefManager.GetTotalMissionDone() >= 2 && PlayerPrefManager.GetTotalMissionDone() < 6)
 		{	
 			PlayerPrefManager.SetSelectedMission(PlayerPrefManager.GetTotalMissionDone());
 			StartGame();

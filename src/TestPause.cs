@@ -11,13 +11,14 @@ public class TestPause : MonoBehaviour {
         }
         else
         {
+            StopAllCoroutines();
             Time.timeScale = 1;
         }
     }
 
     /// <summary>
     /// WaitForSeconds uses scaled time, so the pause lands one second later. Unpausing is
-    /// immediate.
+    /// immediate and drops a pause that is still waiting.
     /// </summary>
     IEnumerator WaitForSec()
     {

@@ -170,6 +170,8 @@ namespace StandIn
             Resume(r);
         }
 
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner && r.steps != null);
+
         internal static void InvokeRepeating(MonoBehaviour owner, string method, float delay, float rate) =>
             routines.Add(new Routine { owner = owner, method = method, due = Time + delay, rate = rate });
 

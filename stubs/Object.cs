@@ -92,6 +92,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
+        public void StopAllCoroutines() => Host.StopCoroutines(this);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Host.InvokeRepeating(this, methodName, time, repeatRate);
     }
 

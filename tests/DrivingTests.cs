@@ -168,6 +168,8 @@ public class DrivingTests : Play
         Do("click Resume");
         Assert.Equal(1, Time.timeScale);
         Assert.False(Part<AudioSource>("Horn").mute || Shown("MainPanel"));
+        Do("click Pause", "wait 0.5", "click Resume", "wait 1");
+        Assert.Equal(1, Time.timeScale);
 
         Said();
         Do("key Escape", "wait 1");

@@ -158,19 +158,26 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void PlayMissionWarnsForTheWrongTabOrFinishedBusMissions()
+    public void PlayMissionStartsATruckAfterTheBusMissionsAndWarnsWhenNoneIsLeft()
     {
-        Begin("Gerag", () =>
+        void Truck(int done) => Begin("Gerag", () =>
         {
-            PlayerPrefs.SetInt("MissionsDone", 2);
+            PlayerPrefs.SetInt("MissionsDone", done);
             PlayerPrefManager.SetCarBought(2);
             PlayerPrefManager.SetSelectedCar(2);
+            PlayerPrefManager.SetSelectedMission(1);
         });
+        Truck(2);
         Do("click Start");
         Assert.True(Shown("TruckMissions"));
         Do("click BusTab");
         Assert.True(Shown("TruckWarning"));
         Do("click PlayMission");
+        Assert.True(Shown("LoadingPanel"));
+        Assert.Equal(2, PlayerPrefManager.GetSelectedMission());
+
+        Truck(6);
+        Do("click Start", "click PlayMission");
         Assert.True(Shown("Warning"));
         Assert.False(Shown("LoadingPanel"));
         Do("wait 1");
