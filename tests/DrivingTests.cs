@@ -7,7 +7,6 @@ using Xunit;
 
 public class DrivingTests : Play
 {
-    static string Text(string name) => Part<Text>(name).text;
     static int Lives() => new[] { "Life1", "Life2", "Life3" }.Count(Shown);
 
     /// <summary>A saved game on that vehicle and mission, in the driving scene with the vehicle spawned.</summary>

@@ -6,7 +6,6 @@ using Xunit;
 
 public class GarageTests : Play
 {
-    static string Text(string name) => Part<Text>(name).text;
     static bool Clickable(string name) => Part<Button>(name).interactable;
 
     [Fact]

@@ -1,6 +1,7 @@
 using System.IO;
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +32,7 @@ public abstract class Play
     protected static GameObject Get(string name) => Host.Find(name);
     protected static bool Shown(string name) => Host.Find(name)?.activeInHierarchy == true;
     protected static T Part<T>(string name) => Host.Find(name).GetComponent<T>();
+    protected static string Text(string name) => Part<Text>(name).text;
 
     /// <summary>What was printed since the last call.</summary>
     protected string Said()
