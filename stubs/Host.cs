@@ -188,6 +188,7 @@ namespace StandIn
         {
             foreach (var r in routines.ToList())
             {
+                if (!routines.Contains(r)) continue; // stopped earlier in this pass
                 if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
                 if (Time < r.due - 1e-6) continue;
                 if (r.method != null) { r.due += r.rate; Call(r.owner, r.method); }
