@@ -30,11 +30,11 @@ public class CarScripts : MonoBehaviour
     {
         // Cargo appears one second after the vehicle.
         yield return new WaitForSeconds(1f);
-        int Car_Number = PlayerPrefManager.GetSelectedMission();
+        int Mission_Number = PlayerPrefManager.GetSelectedMission();
          CargoThingsPos = GameObject.FindGameObjectWithTag("Daba").transform;
         // Mission 2 uses CargoThings[0] and mission 5 uses [3]; any other mission value indexes
         // outside the array.
-        Instantiate(CargoThings[Car_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.Euler(0f, 0.0f, 0f));
+        Instantiate(CargoThings[Mission_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.Euler(0f, 0.0f, 0f));
     }
 
 

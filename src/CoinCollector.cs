@@ -98,7 +98,7 @@ void OnTriggerStay(Collider other) {
              if (count == 180)
              {
                  Destroy(other.gameObject);
-                 MisMan.Mission1();
+                 MisMan.StopReached();
                  count = 0;
 
                  scoreU.CurrntStops();
@@ -123,7 +123,7 @@ void OnTriggerStay(Collider other) {
              if (count == 180)
              {
                  Destroy(other.gameObject);
-                 MisMan.Mission1();
+                 MisMan.StopReached();
 
 
                  GameWinn();

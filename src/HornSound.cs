@@ -14,7 +14,7 @@ public class HornSound : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     public AudioClip[] Sounds = new AudioClip[4];
 
     public AudioClip[] BackgroundMusic = new AudioClip[4];
-    private int count = 0;
+    private int crntMusic = 0;
     private int crntHorn;
 
 
@@ -64,7 +64,7 @@ public class HornSound : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
         {
             _audio.Stop();
             // Moves to the next track. PlayMusic wraps 4 back to 0.
-            count += 1;
+            crntMusic += 1;
             PlayMusic();
         }
 
@@ -73,11 +73,11 @@ public class HornSound : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     private void PlayMusic()
     {
         _audio.loop = true;
-        if (count == 4)
+        if (crntMusic == 4)
         {
-            count = 0;
+            crntMusic = 0;
         }
-        _audio.clip = BackgroundMusic[count];
+        _audio.clip = BackgroundMusic[crntMusic];
         _audio.Play();
 
     }

@@ -12,14 +12,14 @@ public class LoadingScreen : MonoBehaviour {
     /// Both coroutines run together: the interstitial is requested at 1 s, inside the 5 s loading
     /// wait.
     /// </summary>
-    public void Func()
+    public void StartLoading()
     {
         FreeCashPanel.SetActive(false);
         StartCoroutine(WaitForSec());
-        StartCoroutine(waitforSec2());
+        StartCoroutine(waitForAd());
     }   
     
-    IEnumerator waitforSec2()
+    IEnumerator waitForAd()
     {
         yield return new WaitForSeconds(1f);
         GoogleAdsManager.Instance.ShowInterstitial();

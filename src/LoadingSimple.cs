@@ -7,11 +7,11 @@ public class LoadingSimple : MonoBehaviour {
 
     public GameObject RcCamera;
     public GameObject RCanvas;
-    private RCC_Camera Unpause;
-    private PosuePanel Backbt;
+    private RCC_Camera CarCamera;
+    private PosuePanel PausePanel;
 
     private int RestartCount=0;
-    private int GameOverCount = 0;
+    private int GoToMainCount = 0;
 
     
     // Update is called once per frame
@@ -26,27 +26,27 @@ public class LoadingSimple : MonoBehaviour {
         {
             // Unpauses and cleans up the camera, and leaves the pause menu before reloading, so
             // the next scene does not start paused.
-            Unpause = RcCamera.GetComponent<RCC_Camera>();
-            Backbt = RCanvas.GetComponent<PosuePanel>();
-            Unpause.UnPauseScene();
-            Unpause.Distroy();
-            Backbt.BackButtonClick();
+            CarCamera = RcCamera.GetComponent<RCC_Camera>();
+            PausePanel = RCanvas.GetComponent<PosuePanel>();
+            CarCamera.UnPauseScene();
+            CarCamera.Distroy();
+            PausePanel.BackButtonClick();
             UnityEngine.SceneManagement.SceneManager.LoadScene("TruckSim");
             Handheld.StopActivityIndicator();
 
         }
 
-        if (GameOverCount > 1)
+        if (GoToMainCount > 1)
         {
-            GameOverCount--;
+            GoToMainCount--;
         }
-        else if (GameOverCount == 1)
+        else if (GoToMainCount == 1)
         {
            
-            // Backbt is fetched but not used on this path.
-            Unpause = RcCamera.GetComponent<RCC_Camera>();
-            Backbt = RCanvas.GetComponent<PosuePanel>();
-            Unpause.UnPauseScene();
+            // PausePanel is fetched but not used on this path.
+            CarCamera = RcCamera.GetComponent<RCC_Camera>();
+            PausePanel = RCanvas.GetComponent<PosuePanel>();
+            CarCamera.UnPauseScene();
             UnityEngine.SceneManagement.SceneManager.LoadScene("Gerag");
             Handheld.StopActivityIndicator();
 
@@ -67,7 +67,7 @@ public class LoadingSimple : MonoBehaviour {
     public void GoToMain()
     {
         
-        GameOverCount = 60;
+        GoToMainCount = 60;
        
         Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.InversedLarge);
         Handheld.StartActivityIndicator();

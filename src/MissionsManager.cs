@@ -110,7 +110,7 @@ public class MissionsManager : MonoBehaviour
     /// <summary>
     /// Called for every completed stop. Saved mission values other than 0 or 1 do nothing.
     /// </summary>
-    public void Mission1()
+    public void StopReached()
     {       
 
         if(selectedMission == 0)

@@ -28,10 +28,10 @@ public class ObjectFallDetection : MonoBehaviour
             {
                 // Needs one active object tagged "Car" carrying a CoinCollector.
                 GameObject cCar = GameObject.FindGameObjectWithTag("Car");
-                CoinCollector HW = cCar.GetComponent<CoinCollector>();
+                CoinCollector coinCollector = cCar.GetComponent<CoinCollector>();
                 // Forcing hits below zero makes any later collision check on the vehicle read as a
                 // loss too.
-                HW.HitsWoods();
+                coinCollector.HitsWoods();
                 GameOverS.UpdateScore(0);
                 Stop = true;
                 Debug.Log (" Lakriya gir gai han oye :P"); 

@@ -76,7 +76,7 @@ public class ObjectiveManager : MonoBehaviour
 		UiNavigator UN = GetComponent<UiNavigator>();
 		LoadingScreen LS = GetComponent<LoadingScreen>();
 		UN.NextScreen();
-		LS.Func();
+		LS.StartLoading();
 	}
 
 	public void StartMissionScreen()

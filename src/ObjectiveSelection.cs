@@ -53,8 +53,8 @@ public class ObjectiveSelection : MonoBehaviour {
         }
 	}
 
-	public void Objective(int a){
-		buttonClicked (a);
+	public void Objective(int index){
+		buttonClicked (index);
 	}
 
 }

@@ -21,9 +21,9 @@ public static class PlayerPrefManager {
     /// </summary>
     public static void SetTotalMissionsDone()
     {
-        int SetThisIndex = PlayerPrefs.GetInt("MissionsDone");
-        SetThisIndex = SetThisIndex + 1;
-        PlayerPrefs.SetInt("MissionsDone" , SetThisIndex);
+        int MissionsDone = PlayerPrefs.GetInt("MissionsDone");
+        MissionsDone = MissionsDone + 1;
+        PlayerPrefs.SetInt("MissionsDone" , MissionsDone);
     }
 
     public static int GetTotalMissionDone()
@@ -68,13 +68,12 @@ public static class PlayerPrefManager {
         PlayerPrefs.SetInt("ChangeControl", 1);
     }
     /// <summary>
-    /// The argument is the star count. The key comes from the saved mission, so set the mission
-    /// before saving stars.
+    /// The key comes from the saved mission, so set the mission before saving stars.
     /// </summary>
-    public static void SetStarsOnCrntMission(int CrntMission)
+    public static void SetStarsOnCrntMission(int Stars)
     {
         int MissionIndex = GetSelectedMission();
-        PlayerPrefs.SetInt("MissioStars" + MissionIndex,  CrntMission);
+        PlayerPrefs.SetInt("MissioStars" + MissionIndex,  Stars);
     }
 
     /// <summary>

@@ -89,8 +89,8 @@ public class PosuePanel : MonoBehaviour {
 
             WatchAd.SetActive(false);
             GameObject CurrentCar = GameObject.FindGameObjectWithTag("Car");
-            CoinCollector checkh = CurrentCar.GetComponent<CoinCollector>();
-            checkh.ResetHits();
+            CoinCollector coinCollector = CurrentCar.GetComponent<CoinCollector>();
+            coinCollector.ResetHits();
             backbtn.SetActive(true);
         }
     }
@@ -141,17 +141,17 @@ public class PosuePanel : MonoBehaviour {
     private void MissionFailedPanel()
     {
         GameObject CurrentCar = GameObject.FindGameObjectWithTag("Car");
-        CoinCollector checkh = CurrentCar.GetComponent<CoinCollector>();
+        CoinCollector coinCollector = CurrentCar.GetComponent<CoinCollector>();
 
         // Hit codes -1 and -2 withhold the watch-ad retry. Any other value offers it.
-        if (checkh.GetHits() == -1) {
+        if (coinCollector.GetHits() == -1) {
 
 
 			CurrentStatus(3);
 			WatchAd.SetActive (false);
 			showStars ();
 		}
-		else if (checkh.GetHits() == -2) {
+		else if (coinCollector.GetHits() == -2) {
 			showStars ();
 			CurrentStatus(4);
 			WatchAd.SetActive (false);

@@ -22,11 +22,11 @@ public class RateShareMore : MonoBehaviour {
     }
     public void PlaybtnInter()
     {
-        StartCoroutine(waitforSec2());
+        StartCoroutine(waitForAd());
     }
 
    
-    IEnumerator waitforSec2()
+    IEnumerator waitForAd()
     {
         // The interstitial follows the play button after a 0.3 s delay.
         yield return new WaitForSeconds(0.3f);

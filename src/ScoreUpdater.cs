@@ -108,10 +108,10 @@ public class ScoreUpdater : MonoBehaviour {
         // The repair line assumes 900 in total, so 600 earned shows 300 repair.
         if(PlayerPrefManager.GetStarsOnCrntMission(PlayerPrefManager.GetSelectedMission()) < Stars)
         {
-            int CrntTotl = Stars - PlayerPrefManager.GetStarsOnCrntMission(PlayerPrefManager.GetSelectedMission());
+            int NewStars = Stars - PlayerPrefManager.GetStarsOnCrntMission(PlayerPrefManager.GetSelectedMission());
             PlayerPrefManager.SetStarsOnCrntMission(Stars);
-            PlayerPrefManager.SetCurrentCash(CrntTotl * 300);
-            CrntLevelCashText.text = "Total Cash : 900\n Cash Earned : " + CrntTotl * 300 + "\nCar Repaired Cost : " + (900 - CrntTotl * 300);
+            PlayerPrefManager.SetCurrentCash(NewStars * 300);
+            CrntLevelCashText.text = "Total Cash : 900\n Cash Earned : " + NewStars * 300 + "\nCar Repaired Cost : " + (900 - NewStars * 300);
             cashTxt.text = string.Empty + PlayerPrefManager.GetCurrentCash();
         }
 

@@ -9,12 +9,12 @@ public class highScore : MonoBehaviour {
 
     public Text cash;
     public Button WatchAddBtn;
-    private SelectCar unlockBtnClick;
+    private SelectCar selectCar;
     private bool WatchAdBtn = true;
     void Start () {
 
        CurrentCash();
-        unlockBtnClick = GetComponent<SelectCar>();
+        selectCar = GetComponent<SelectCar>();
 
     }
 
@@ -62,10 +62,10 @@ public class highScore : MonoBehaviour {
     {
        // A failed purchase returns 0, which leaves cash unchanged. RemainingCash stores the new
        // total.
-       int a =  unlockBtnClick.BuyTruck();
-       int b = PlayerPrefManager.GetCurrentCash();
-        b -= a;
-         PlayerPrefManager.RemainingCash(b);
+       int price =  selectCar.BuyTruck();
+       int crntCash = PlayerPrefManager.GetCurrentCash();
+        crntCash -= price;
+         PlayerPrefManager.RemainingCash(crntCash);
        CurrentCash();
 
 
