@@ -34,7 +34,7 @@ public class CarScripts : MonoBehaviour
          CargoThingsPos = GameObject.FindGameObjectWithTag("Daba").transform;
         // Mission 2 uses CargoThings[0] and mission 5 uses [3]; any other mission value indexes
         // outside the array.
-        Instantiate(CargoThings[Mission_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.Euler(0f, 0.0f, 0f));
+        Instantiate(CargoThings[Mission_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.identity);
     }
 
 

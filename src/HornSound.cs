@@ -73,7 +73,7 @@ public class HornSound : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     private void PlayMusic()
     {
         _audio.loop = true;
-        if (crntMusic == 4)
+        if (crntMusic == BackgroundMusic.Length)
         {
             crntMusic = 0;
         }

@@ -86,7 +86,7 @@ public class MissionsManager : MonoBehaviour
             Mission1Drops[index].SetActive(true);
             index++;
         
-        if (index < 4)
+        if (index < Mission1Stops.Length)
         {
             Mission1Stops[index].SetActive(true);
         }
@@ -100,7 +100,7 @@ public class MissionsManager : MonoBehaviour
         Mission2Drops[index].SetActive(true);
         index++;
 
-        if (index < 4)
+        if (index < Mission2Stops.Length)
         {
             Mission2Stops[index].SetActive(true);
         }

@@ -19,7 +19,7 @@ public class ObjectiveSelection : MonoBehaviour {
 		// up to 5 exist in the six-element arrays.
 		for (int i=1; i <= jobsDone; i++) {
 			
-		if (i <= 5) {
+		if (i < Objectives.Length) {
 				StarsOnEachStage = Stars [i].GetComponent<LevelButton> ();
 			if (i <=1) {
 				// Slot 1 is labelled 2, while slots 2 to 5 are labelled i-1.

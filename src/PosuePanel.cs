@@ -126,7 +126,7 @@ public class PosuePanel : MonoBehaviour {
 	private void CurrentStatus(int index)
 	{
 
-		for (int i = 0; i < 5; i++) 
+		for (int i = 0; i < GameOverWinnD.Length; i++) 
 		{
 			if (i != index) {
 				GameOverWinnD [i].SetActive (false);

@@ -70,7 +70,7 @@ public class ScoreUpdater : MonoBehaviour {
     {
 
         // Hides all three, then shows the first lifes entries. lifes must be 0 to 3.
-        for (int i = 0; i < 3;i++)
+        for (int i = 0; i < LifesRemaning.Length;i++)
         {
             LifesRemaning[i].SetActive(false);
         }

@@ -165,7 +165,7 @@ public class SelectCar : MonoBehaviour {
 
         DestoryPreviousCar();
 
-        if (count == 4)
+        if (count == Vehicle.Length)
         {
             count = 0;
         }
@@ -192,7 +192,7 @@ public class SelectCar : MonoBehaviour {
         // Wraps 0 back to 3.
         if (count == -1)
         {
-            count = 3;
+            count = Vehicle.Length - 1;
         }
 
         if (checkCarUnlocking() || count == 0)
