@@ -15,7 +15,7 @@ public class CarScripts : MonoBehaviour
         int Car_Number = PlayerPrefManager.GetSelectedCar();
 
          carSpwnPosition = GameObject.FindGameObjectWithTag("CPos").transform;
-        Instantiate(Vehicle[Car_Number], new Vector3(carSpwnPosition.position.x, carSpwnPosition.position.y, carSpwnPosition.position.z), Quaternion.Euler(0f, 90f, 0f));
+        Instantiate(Vehicle[Car_Number], carSpwnPosition.position, Quaternion.Euler(0f, 90f, 0f));
         // Only vehicles at index 2 or higher get cargo.
         if (Car_Number >= 2)
         {
@@ -34,7 +34,7 @@ public class CarScripts : MonoBehaviour
          CargoThingsPos = GameObject.FindGameObjectWithTag("Daba").transform;
         // Mission 2 uses CargoThings[0] and mission 5 uses [3]; any other mission value indexes
         // outside the array.
-        Instantiate(CargoThings[Mission_Number-2], new Vector3(CargoThingsPos.position.x, CargoThingsPos.position.y, CargoThingsPos.position.z), Quaternion.identity);
+        Instantiate(CargoThings[Mission_Number-2], CargoThingsPos.position, Quaternion.identity);
     }
 
 

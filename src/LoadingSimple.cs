@@ -31,7 +31,7 @@ public class LoadingSimple : MonoBehaviour {
             CarCamera.UnPauseScene();
             CarCamera.Distroy();
             PausePanel.BackButtonClick();
-            UnityEngine.SceneManagement.SceneManager.LoadScene("TruckSim");
+            SceneManager.LoadScene("TruckSim");
             Handheld.StopActivityIndicator();
 
         }
@@ -47,7 +47,7 @@ public class LoadingSimple : MonoBehaviour {
             CarCamera = RcCamera.GetComponent<RCC_Camera>();
             PausePanel = RCanvas.GetComponent<PosuePanel>();
             CarCamera.UnPauseScene();
-            UnityEngine.SceneManagement.SceneManager.LoadScene("Gerag");
+            SceneManager.LoadScene("Gerag");
             Handheld.StopActivityIndicator();
 
         }

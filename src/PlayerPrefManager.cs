@@ -12,8 +12,7 @@ public static class PlayerPrefManager {
     }
     public static int GetSelectedMission()
     {
-        int MissionIndex= PlayerPrefs.GetInt("SelectedMission");
-        return MissionIndex;
+        return PlayerPrefs.GetInt("SelectedMission");
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ public class RotateAorrow : MonoBehaviour {
 	void Update () {
 
 
-        Vector3 tempPos = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        Vector3 tempPos = transform.position;
        
         // Frame-based bob. It rises 0.025 per frame on 30 frames and falls on 30, so each 60-frame
         // cycle ends at the height it started from.
@@ -28,7 +28,7 @@ public class RotateAorrow : MonoBehaviour {
             if (count == 60) {
                 count = 0;
             }
-        transform.position = new Vector3 (transform.position.x, tempPos.y, transform.position.z);
+        transform.position = tempPos;
         // The spin is time-based, at 8 degrees per second about z.
         transform.Rotate(0, 0, 8* Time.deltaTime);
     }

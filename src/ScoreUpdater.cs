@@ -29,7 +29,6 @@ public class ScoreUpdater : MonoBehaviour {
 
         audio = GetComponent<AudioSource>();
 		cashTxt.text = string.Empty + crntCash;
-        int c = PlayerPrefManager.GetSelectedMission ()+ 1;
 		CurrntStops();
 		stop = false;
        

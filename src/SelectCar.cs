@@ -30,7 +30,7 @@ public class SelectCar : MonoBehaviour {
 
        // Spawned with a fixed -215 degree yaw. DestoryPreviousCar removes objects tagged Gerag, so
        // a prefab needs that tag to be replaced on change.
-       Instantiate(Vehicle[count], new Vector3(truckPosition.position.x,truckPosition.position.y, truckPosition.position.z), (Quaternion.Euler(0, -215, 0)));
+       Instantiate(Vehicle[count], truckPosition.position, Quaternion.Euler(0, -215, 0));
         VechileName(count);
     }
 
@@ -51,8 +51,7 @@ public class SelectCar : MonoBehaviour {
 
     int getCurrentCash()
     {
-        int crntCash = PlayerPrefManager.GetCurrentCash();
-        return crntCash;
+        return PlayerPrefManager.GetCurrentCash();
     }
     private bool checkCarUnlocking()
     {

@@ -20,8 +20,7 @@ public class highScore : MonoBehaviour {
 
     void CurrentCash()
     {
-        int crntCash = PlayerPrefManager.GetCurrentCash();
-        cash.text = string.Empty + crntCash;
+        cash.text = string.Empty + PlayerPrefManager.GetCurrentCash();
     }
 
 
